@@ -1,67 +1,39 @@
 /*
- * Defines WaitingWindow, owned by the application's main window, which runs a given action off the
- * UI thread, shows the action's name through its own Action property and closes when the action
- * returns.
+ * Shows the progress of a SplashScreenVM, a normal start unless another is given, and runs its
+ * LoadedCommand once loaded. On the view-model's messages it opens the main window, making it the
+ * application's main window before the splash screen closes, and closes itself; once closed it
+ * listens no more, so a later splash screen is not closed by the messages of this one's run.
  */
-using System;
-using System.ComponentModel;
-using System.Windows;
+namespace MetaVideoEditorEvolved {
+    using System.Windows;
+    using GalaSoft.MvvmLight.Messaging;
+    using MetaVideoEditorEvolved.Messages;
+    using MetaVideoEditorEvolved.ViewModel;
 
-using Microsoft.Windows.Controls.Ribbon;
-
-using GalaSoft.MvvmLight.Messaging;
-using GalaSoft.MvvmLight.Command;
-
-using MetaVideoEditorEvolved.Messages;
-
-
-namespace MetaVideoEditorEvolved
-{
-    public partial class WaitingWindow : Window, INotifyPropertyChanged
-    {
-        private String action;
-        public String Action
-        {
-            get { return action; }
-            set
-            {
-                action = value;
-                OnPropertyChanged("Action");
-            }
+    public partial class SplashScreen : Window {
+        public SplashScreen()
+            : this(new SplashScreenVM(false)) {
         }
 
-        public WaitingWindow()
-            : base()
-        {
+        public SplashScreen(SplashScreenVM viewModel) {
             InitializeComponent();
-            this.Owner = Application.Current.MainWindow;
+            DataContext = viewModel;
+
+            Messenger.Default.Register<OpenWindowMessage>(this, message => {
+                if (message.WindowToOpen == WindowType.MainWindow) {
+                    MainWindow mainWindow = new MainWindow();
+                    Application.Current.MainWindow = mainWindow;
+                    mainWindow.Show();
+                }
+            });
+            Messenger.Default.Register<CloseMessage>(this, message => {
+                if (message.WindowToClose == WindowType.SplashScreen) {
+                    Close();
+                }
+            });
+
+            this.Loaded += (sender, e) => viewModel.LoadedCommand.Execute(null);
+            this.Closed += (sender, e) => Messenger.Default.Unregister(this);
         }
-
-        public WaitingWindow(Action action, String actionName)
-            :this()
-        {
-            // Writes the field, which raises no change notification; DataContext is only set in
-            // Loaded, so bindings read the name then.
-            this.action = actionName;
-            this.Loaded += (o, args) =>
-            {
-                this.DataContext = this;
-                // BeginInvoke runs the action on a pool thread, and Close goes back through the
-                // window's Dispatcher.
-                Action worker = () => { action(); this.Dispatcher.Invoke((Action)(() => { Close(); })); };
-                worker.BeginInvoke(null,null);
-            };
-        }
-
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        protected void OnPropertyChanged(String propertyName)
-        {
-            if (PropertyChanged != null)
-            {
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-            }
-        }
-
     }
 }

@@ -379,12 +379,17 @@ namespace MetaVideoEditorEvolved.ViewModel
                             {
                                 Tracer.TracerInstance.TraceError("Error loading cache for " + fileCachePath, ex);
                                 // A cache file that fails to load falls back to reading the item's
-                                // local data and saving it to the cache; a second failure is only
-                                // traced, so the loop carries on.
+                                // local data, saving it to the cache and showing it; a second
+                                // failure is only traced, so the loop carries on.
                                 try
                                 {
-                                    CreateKernelHelper().LoadLocalDataAndSaveToCache(
-                                        mveEngine.Kernel.Instance.ItemCollection.FindById(item.Id.ToString()));
+                                    Item itemFromMemory =
+                                        mveEngine.Kernel.Instance.ItemCollection.FindById(item.Id.ToString());
+
+                                    CreateKernelHelper().LoadLocalDataAndSaveToCache(itemFromMemory);
+
+                                    //Updates the UI
+                                    itemFromMemory.CopyToMediaUiEntity(item);
                                 }
                                 catch (Exception ex1)
                                 {

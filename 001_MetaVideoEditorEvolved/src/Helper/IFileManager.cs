@@ -1,0 +1,7 @@
+namespace MetaVideoEditorEvolved.Helper
+{
+    public interface IFileManager
+    {
+        bool Exists(string path);
+    }
+}
