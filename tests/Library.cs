@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 
 using MetaVideoEditorEvolved.Data;
+using MetaVideoEditorEvolved.Helper;
 using MetaVideoEditorEvolved.UI.Entity;
 using MetaVideoEditorEvolved.ViewModel;
 
@@ -63,6 +64,18 @@ namespace MetaVideoEditorEvolved.Tests
             typeof(SplashScreenVM).GetField("worker", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(viewModel, worker);
             Call(viewModel, "worker_DoWork", worker, new DoWorkEventArgs(null));
             return KernelSessionManager.SessionInstance.KernelUiEntity.FlatListOfMediaItems.Cast<VideoMediaElement>().ToList();
+        }
+
+        /// <summary>
+        /// Starts, adds an actor to the only video as the main window does, and saves the edit.
+        /// </summary>
+        public static VideoMediaElement StartAndSaveActor(string actor)
+        {
+            VideoMediaElement video = RunSplashScreen(false).Single();
+            video.Actors.Add(actor);
+            video.IsChecked = true;
+            new KernelHelper().SaveCheckedItems();
+            return video;
         }
 
         private static void Call(SplashScreenVM viewModel, string method, params object[] arguments)

@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 
 using MetaVideoEditorEvolved.Data;
-using MetaVideoEditorEvolved.Helper;
 
 using mveEngine;
 
@@ -37,11 +36,7 @@ namespace MetaVideoEditorEvolved.Tests
         {
             using (new Library("Alpha.avi"))
             {
-                var video = Library.RunSplashScreen(false).Single();
-                video.Actors.Add("Zoe");
-                video.IsChecked = true;
-
-                new KernelHelper().SaveCheckedItems();
+                var video = Library.StartAndSaveActor("Zoe");
 
                 Assert.False(video.IsChecked);
                 Assert.Equal(new[] { "Zoe" }, Library.RunSplashScreen(false).Single().Actors);
@@ -53,10 +48,7 @@ namespace MetaVideoEditorEvolved.Tests
         {
             using (Library library = new Library("Alpha.avi"))
             {
-                var video = Library.RunSplashScreen(false).Single();
-                video.Actors.Add("Zoe");
-                video.IsChecked = true;
-                new KernelHelper().SaveCheckedItems();
+                var video = Library.StartAndSaveActor("Zoe");
                 library.Write("Gamma.avi", string.Empty);
 
                 Library.RunSplashScreen(true);
@@ -86,10 +78,7 @@ namespace MetaVideoEditorEvolved.Tests
         {
             using (new Library("Alpha.avi"))
             {
-                var video = Library.RunSplashScreen(false).Single();
-                video.Actors.Add("Zoe");
-                video.IsChecked = true;
-                new KernelHelper().SaveCheckedItems();
+                Library.StartAndSaveActor("Zoe");
                 File.WriteAllText(Path.Combine(ApplicationPaths.AppCachePath, "version"), "0.9");
 
                 Assert.Empty(Library.RunSplashScreen(false).Single().Actors);
