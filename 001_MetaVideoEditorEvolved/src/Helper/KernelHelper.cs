@@ -44,10 +44,10 @@ namespace MetaVideoEditorEvolved.Helper
 
         public void CopyDataFromCache(Item realItem, Item cachedItem)
         {
-            realItem.Title = cachedItem.Title;
-            realItem.ImagePath = cachedItem.ImagePath;
-            realItem.Actors = cachedItem.Actors;
-            realItem.Crew = cachedItem.Crew;
+            foreach (AddInProperty property in Enum.GetValues(typeof(AddInProperty)))
+            {
+                CopyProperty(property, realItem, cachedItem);
+            }
         }
 
         public void LoadLocalDataAndSaveToCache(Item item)
@@ -65,23 +65,28 @@ namespace MetaVideoEditorEvolved.Helper
             realItem.LoadLocalData();
             foreach (string provider in Config.Instance.Providers)
             {
-                switch ((AddInProperty)Enum.Parse(typeof(AddInProperty), provider))
-                {
-                    case AddInProperty.Title:
-                        realItem.Title = cachedItem.Title;
-                        break;
-                    case AddInProperty.Poster:
-                        realItem.ImagePath = cachedItem.ImagePath;
-                        break;
-                    case AddInProperty.Actors:
-                        realItem.Actors = cachedItem.Actors;
-                        break;
-                    case AddInProperty.Crew:
-                        realItem.Crew = cachedItem.Crew;
-                        break;
-                }
+                CopyProperty((AddInProperty)Enum.Parse(typeof(AddInProperty), provider), realItem, cachedItem);
             }
             realItem.SaveToCache();
+        }
+
+        private static void CopyProperty(AddInProperty property, Item realItem, Item cachedItem)
+        {
+            switch (property)
+            {
+                case AddInProperty.Title:
+                    realItem.Title = cachedItem.Title;
+                    break;
+                case AddInProperty.Poster:
+                    realItem.ImagePath = cachedItem.ImagePath;
+                    break;
+                case AddInProperty.Actors:
+                    realItem.Actors = cachedItem.Actors;
+                    break;
+                case AddInProperty.Crew:
+                    realItem.Crew = cachedItem.Crew;
+                    break;
+            }
         }
 
         /// <summary>
