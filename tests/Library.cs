@@ -58,7 +58,11 @@ namespace MetaVideoEditorEvolved.Tests
         /// </summary>
         public static List<VideoMediaElement> RunSplashScreen(bool isRebuild)
         {
-            SplashScreenVM viewModel = new SplashScreenVM(isRebuild);
+            return RunSplashScreen(new SplashScreenVM(isRebuild));
+        }
+
+        public static List<VideoMediaElement> RunSplashScreen(SplashScreenVM viewModel)
+        {
             BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
             worker.ProgressChanged += (sender, e) => Call(viewModel, "worker_ProgressChanged", sender, e);
             typeof(SplashScreenVM).GetField("worker", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(viewModel, worker);

@@ -2,6 +2,8 @@ using System.IO;
 using System.Linq;
 
 using MetaVideoEditorEvolved.Data;
+using MetaVideoEditorEvolved.Helper;
+using MetaVideoEditorEvolved.ViewModel;
 
 using mveEngine;
 
@@ -74,6 +76,20 @@ namespace MetaVideoEditorEvolved.Tests
         }
 
         [Fact]
+        public void RebuildCountsEachItemWhoseCacheFileIsStillThere()
+        {
+            using (new Library("Alpha.avi", "Beta.avi"))
+            {
+                var videos = Library.RunSplashScreen(false);
+                File.WriteAllText(Library.CacheFile(videos[0]), "not an item");
+                var viewModel = new CacheKeptSplashScreen();
+
+                Assert.Equal(new[] { "Alpha", "Beta" }, Library.RunSplashScreen(viewModel).Select(video => video.Title));
+                Assert.Equal(2, viewModel.LoadedItemCache);
+            }
+        }
+
+        [Fact]
         public void CacheOfAnotherVersionIsCleared()
         {
             using (new Library("Alpha.avi"))
@@ -92,6 +108,28 @@ namespace MetaVideoEditorEvolved.Tests
             using (new Library())
             {
                 Assert.Empty(Library.RunSplashScreen(false));
+            }
+        }
+    
+        /// <summary>
+        /// A rebuild whose cache clearing leaves the item files in place.
+        /// </summary>
+        private sealed class CacheKeptSplashScreen : SplashScreenVM
+        {
+            public CacheKeptSplashScreen() : base(true)
+            {
+            }
+
+            protected override IKernelHelper CreateKernelHelper()
+            {
+                return new CacheKeptKernelHelper();
+            }
+        }
+
+        private sealed class CacheKeptKernelHelper : KernelHelper, IKernelHelper
+        {
+            public new void ClearCache()
+            {
             }
         }
     }

@@ -491,7 +491,7 @@ namespace MetaVideoEditorEvolved.ViewModel
                             }
                             finally
                             {
-                                worker.ReportProgress(0, currenItem);
+                                worker.ReportProgress(0, item);
                             }
                         }
                         else
