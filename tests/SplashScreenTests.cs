@@ -110,7 +110,7 @@ namespace MetaVideoEditorEvolved.Tests
                 Assert.Empty(Library.RunSplashScreen(false));
             }
         }
-    
+
         /// <summary>
         /// A rebuild whose cache clearing leaves the item files in place.
         /// </summary>
