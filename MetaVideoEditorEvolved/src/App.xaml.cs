@@ -29,7 +29,7 @@ namespace MetaVideoEditorEvolved
             DispatcherHelper.Initialize();
         }
 
-        private static void App_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
+        private static void App_DispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
         {
             Tracer.TracerInstance.TraceError("Error in mvve", e.Exception);
             Application.Current.Shutdown();

@@ -48,7 +48,7 @@ namespace MetaVideoEditorEvolved
                 this.DataContext = this;
                 // BeginInvoke runs the action on a pool thread, and Close goes back through the
                 // window's Dispatcher.
-                Action worker = () => { action(); this.Dispatcher.Invoke((Action)(() => { Close(); })); };
+                Action worker = () => { action(); this.Dispatcher.Invoke(() => { Close(); }); };
                 worker.BeginInvoke(null,null);
             };
         }
