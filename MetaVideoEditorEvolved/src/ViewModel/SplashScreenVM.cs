@@ -302,14 +302,14 @@ namespace MetaVideoEditorEvolved.ViewModel
                     {
                         UiKernel = null;
                         IsDetailNeeded = false;
-                        dispatcher.Dispatcher.Invoke((Action)(() =>
+                        dispatcher.Dispatcher.Invoke(() =>
                         {
                             ConfigWizard wizdialog = new ConfigWizard();
                             ConfigWizardVM dataContext = new ConfigWizardVM();
                             wizdialog.DataContext = dataContext;
 
                             wizdialog.ShowDialog();
-                        }));
+                        });
 
                         CreateKernelHelper().ReloadItemCollection();
 
@@ -441,7 +441,7 @@ namespace MetaVideoEditorEvolved.ViewModel
                     // Make sure the data is clean
                     CreateKernelHelper().ClearCheckedItems();
 
-                    Item currenItem = null;
+                    Item currentItem = null;
 
                     worker.ReportProgress(0, 
                         Resources.Form_SplashScreen_DeletingCache);
@@ -462,11 +462,11 @@ namespace MetaVideoEditorEvolved.ViewModel
                         {
                             try
                             {
-                                currenItem = CreateKernelHelper().LoadItemFromCache(item.Id.ToString());
+                                currentItem = CreateKernelHelper().LoadItemFromCache(item.Id.ToString());
 
                                 Item realItem = mveEngine.Kernel.Instance.ItemCollection.FindById(item.Id.ToString());
 
-                                CreateKernelHelper().UpdateLocalItemWithOptionsFromPlugin(realItem, currenItem);
+                                CreateKernelHelper().UpdateLocalItemWithOptionsFromPlugin(realItem, currentItem);
 
                                 realItem.CopyToMediaUiEntity(item);
                             }
@@ -498,13 +498,13 @@ namespace MetaVideoEditorEvolved.ViewModel
                         {
                             // This branch has no try, so a failure here ends the whole rebuild
                             // through the outer catch and is shown by RunWorkerCompleted.
-                            Item itemFromMemory1 =
+                            Item itemFromMemory =
                                 mveEngine.Kernel.Instance.ItemCollection.FindById(item.Id.ToString());
 
-                            CreateKernelHelper().LoadLocalDataAndSaveToCache(itemFromMemory1);
+                            CreateKernelHelper().LoadLocalDataAndSaveToCache(itemFromMemory);
 
                             //Updates the UI
-                            itemFromMemory1.CopyToMediaUiEntity(item);
+                            itemFromMemory.CopyToMediaUiEntity(item);
 
                             worker.ReportProgress(0, item);
                         }
