@@ -441,8 +441,6 @@ namespace MetaVideoEditorEvolved.ViewModel
                     // Make sure the data is clean
                     CreateKernelHelper().ClearCheckedItems();
 
-                    Item currentItem = null;
-
                     worker.ReportProgress(0, 
                         Resources.Form_SplashScreen_DeletingCache);
 
@@ -462,11 +460,11 @@ namespace MetaVideoEditorEvolved.ViewModel
                         {
                             try
                             {
-                                currentItem = CreateKernelHelper().LoadItemFromCache(item.Id.ToString());
+                                Item itemFromCache = CreateKernelHelper().LoadItemFromCache(item.Id.ToString());
 
                                 Item realItem = mveEngine.Kernel.Instance.ItemCollection.FindById(item.Id.ToString());
 
-                                CreateKernelHelper().UpdateLocalItemWithOptionsFromPlugin(realItem, currentItem);
+                                CreateKernelHelper().UpdateLocalItemWithOptionsFromPlugin(realItem, itemFromCache);
 
                                 realItem.CopyToMediaUiEntity(item);
                             }
